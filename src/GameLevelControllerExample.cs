@@ -1,0 +1,55 @@
+using Midelio;
+using UnityEngine;
+
+public class GameLevelControllerExample : MonoBehaviour
+{
+    private LevelDTO _dto;
+
+    private void Awake()
+    {
+        // _dto is only set by this event; a win or loss before it arrives would use a null _dto.
+        GeneralEventSystem.OnLevelFinishedLoadingWithConfigEvent += LevelLoaded;
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+    }
+
+    private void OnEnable()
+    {
+        BFEventsGameFlow.OnGameWon += GameWon;
+        BFEventsGameFlow.OnGameLost += GameLost;
+    }
+
+    private void OnDisable()
+    {
+        BFEventsGameFlow.OnGameWon -= GameWon;
+        BFEventsGameFlow.OnGameLost -= GameLost;
+    }
+
+    private void GameLost()
+    {
+        // The result is saved before the scene changes so it is on disk when the next scene reads
+        // it.
+        _dto.SetResult(false);
+        LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+
+        // A loss reloads the level scene, and a win returns to the map.
+        Singleton<GeneralEventSystem>.Instance.LoadLevel("LevelExample");
+    }
+
+    private void GameWon()
+    {
+        _dto.SetResult(true);
+        LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+
+        Singleton<GeneralEventSystem>.Instance.LoadLevel("MapExample");
+    }
+
+    private void LevelLoaded(ISceneDTO obj)
+    {
+        // Throws InvalidCastException unless the loaded config is a LevelDTO.
+        _dto = (LevelDTO) obj;
+    }
+}
