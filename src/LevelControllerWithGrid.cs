@@ -1,6 +1,7 @@
 using Midelio;
 using UnityEngine;
 using System.Collections.Generic;
+using UnityEngine.SceneManagement;
 
 public class LevelControllerWithGrid : LevelController
 {
@@ -63,6 +64,8 @@ public class LevelControllerWithGrid : LevelController
         int numberOfLevelsToGenerate = Random.Range(0, 5);
 
         dto.LevelNumber = _lastLevelNumber;
+        // StartLevel loads it once every destination is won.
+        dto.SetLevelName(SceneManager.GetActiveScene().name);
         dto.Rewards = new BF_Item[2];
         dto.Rewards[0] = new BF_Item("soft", BFKItemKeys.SOFT, numberOfLevelsToGenerate * 100);
         dto.Rewards[1] = new BF_Item("xp", BFKItemKeys.XP, (int)(100 * percentageOfIncrementBasedOnLevel));

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Midelio;
 using UnityEngine;
-using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 

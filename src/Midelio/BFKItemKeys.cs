@@ -1,0 +1,8 @@
+namespace Midelio
+{
+    public enum BFKItemKeys
+    {
+        SOFT,
+        XP
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Midelio
+{
+    public class SwipeTouchInput : TouchInput
+    {
+        public Vector2 SwipeDelta;
+    }
+}

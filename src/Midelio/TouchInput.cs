@@ -1,0 +1,7 @@
+namespace Midelio
+{
+    public class TouchInput
+    {
+        public string Key;
+    }
+}
