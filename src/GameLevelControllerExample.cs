@@ -11,6 +11,11 @@ public class GameLevelControllerExample : MonoBehaviour
         GeneralEventSystem.OnLevelFinishedLoadingWithConfigEvent += LevelLoaded;
     }
 
+    private void OnDestroy()
+    {
+        GeneralEventSystem.OnLevelFinishedLoadingWithConfigEvent -= LevelLoaded;
+    }
+
     // Update is called once per frame
     private void Update()
     {
@@ -30,10 +35,13 @@ public class GameLevelControllerExample : MonoBehaviour
 
     private void GameLost()
     {
-        // The result is saved before the scene changes so it is on disk when the next scene reads
-        // it.
+        // A mission's result is saved before the scene changes so it is on disk when the map reads
+        // it; a single level's is not, as the one save file holds the mission.
         _dto.SetResult(false);
-        LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+        if (_dto is MultipleLevelDTO)
+        {
+            LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+        }
 
         // A loss reloads the level scene, and a win returns to the map.
         Singleton<GeneralEventSystem>.Instance.LoadLevel("LevelExample");
@@ -42,7 +50,10 @@ public class GameLevelControllerExample : MonoBehaviour
     private void GameWon()
     {
         _dto.SetResult(true);
-        LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+        if (_dto is MultipleLevelDTO)
+        {
+            LevelController.SaveLevelDTO(_dto, _dto.LevelNumber);
+        }
 
         Singleton<GeneralEventSystem>.Instance.LoadLevel("MapExample");
     }

@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One class, so the tests run one at a time; each has its own persistentDataPath and scenes.
 public class MidelioTests
 {
     private readonly MultipleLevelDTO _mission = new MultipleLevelDTO();
@@ -152,6 +151,10 @@ public class MidelioTests
 
         Assert.Equal("Santorini", Active);
         Assert.Same(_mission.Levels[1], handed.Last());
+
+        BFEventsGameFlow.GameWon();
+        Frames(1);
+        Assert.Equal(new[] { "RioJaneiro", "Santorini" }, Buttons());
     }
 
     [Fact]
