@@ -14,11 +14,11 @@ public class AdmobBanner : MonoBehaviour
     private void Start()
     {
         _banner = new GoogleMobileAds.Api.BannerView(BannerAdId, new GoogleMobileAds.Api.AdSize(468, 32), Position);
-        var _request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+        var request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
 
         // Subscribed before LoadAd so an early load failure still gets logged.
         _banner.AdFailedToLoad += HandleAdFailedToLoad;
-        _banner.LoadAd(_request);
+        _banner.LoadAd(request);
     }
 
     public void HandleAdFailedToLoad(object sender, GoogleMobileAds.Api.AdFailedToLoadEventArgs args)
