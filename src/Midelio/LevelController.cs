@@ -1,9 +1,5 @@
-using System;
 using System.Collections.Generic;
-using Midelio;
 using UnityEngine;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
 
 namespace Midelio
 {
@@ -24,7 +20,7 @@ namespace Midelio
         {
             // Resets timeScale so this scene runs at normal speed whatever the previous scene left
             // it at.
-            UnityEngine.Time.timeScale = 1;
+            Time.timeScale = 1;
             _userLevel = PlayerPrefs.GetInt("UL_CurrentLevel", 1);
             _lastLevelNumber = PlayerPrefs.GetInt("LastLevelNumber", 0);
         }
@@ -114,8 +110,7 @@ namespace Midelio
 
         protected virtual LevelDTO ConfigureLevelBasedOnUserLevel()
         {
-            LevelDTO dto;
-            dto = new LevelDTO();
+            LevelDTO dto = new LevelDTO();
             dto.LevelNumber = _lastLevelNumber;
 
             return dto;
